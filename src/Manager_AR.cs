@@ -206,7 +206,7 @@ public class Manager_AR : GameDailogue_12
 
     public void ScoreUpdater()
     {
-        currentscore = Mathf.FloorToInt(Globalscript.currentscore);
+        currentscore = Mathf.FloorToInt(Globalscript.Score);
         SText.text = currentscore.ToString();
         // Stores the floored score under the "Score" key.
         PlayerPrefs.SetInt("Score", currentscore);
