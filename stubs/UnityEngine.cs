@@ -37,7 +37,7 @@ public static class PlayerPrefs
     public static int GetInt(string key) => ints.GetValueOrDefault(key);
 }
 
-public class RequireComponent(Type type) : Attribute { }
+public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 public class AudioClip { public string name; }
 public class Collision { public GameObject gameObject; }
 
@@ -85,9 +85,9 @@ public class MonoBehaviour : Behaviour
 
 public static class Engine
 {
-    internal static List<GameObject> objects = new();
-    internal static List<(MonoBehaviour owner, string name, float at)> invokes = new();
-    internal static List<IEnumerator> coroutines = new();
+    internal static readonly List<GameObject> objects = new();
+    internal static readonly List<(MonoBehaviour owner, string name, float at)> invokes = new();
+    internal static readonly List<IEnumerator> coroutines = new();
 
     // One frame: Start once, Update, due Invokes, coroutine steps, LateUpdate.
     public static void Frame(float seconds = 0.02f)
