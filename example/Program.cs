@@ -1,4 +1,3 @@
-// Does the engine's part for one level and prints what each job changes.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

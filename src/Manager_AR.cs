@@ -149,6 +149,7 @@ public class Manager_AR : GameDailogue_12
     /// </summary>
     public void ScoreChecker()
     {
+        if (IsInvoking("success") || LevelCompletePanel.activeSelf) return;
 
         if (currentscore >= 200 &&  Globalscript.currentlevel == 1 )
         {

@@ -3,7 +3,6 @@ namespace UnityEngine.UI { public class Text : Component { public string text; }
 
 namespace UnityEngine.SceneManagement
 {
-    // Empties the scene; Time.timeScale survives, as in the engine.
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.objects.Clear(); Engine.invokes.Clear(); Engine.coroutines.Clear(); }

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which isn't rebuilt: only what src/ calls, and the
-// engine's part: Engine.Frame runs a frame, SceneManager.LoadScene empties the scene.
+// A plain stand-in for the Unity engine: only what src/ calls, and the engine's part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -80,6 +79,7 @@ public class MonoBehaviour : Behaviour
 {
     internal bool started;
     public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
+    public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == this && i.name == methodName);
     public void StartCoroutine(string methodName) { var routine = (IEnumerator)Call(methodName); if (routine.MoveNext()) Engine.coroutines.Add(routine); }
 }
 

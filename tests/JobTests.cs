@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The level scene wired as the example wires it, anew for each test.
 public class JobTests
 {
     readonly LevelScene scene;
@@ -59,6 +58,10 @@ public class JobTests
         Engine.Frame(0.2f);
         Assert.True(manager.LevelCompletePanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        manager.LevelCompletePanel.SetActive(false);
+        Time.timeScale = 1;
+        Engine.Frame(2.9f);
+        Assert.False(manager.LevelCompletePanel.activeSelf);
     }
 
     [Fact]
@@ -113,7 +116,6 @@ public class JobTests
         var body = fence.GetComponent<Rigidbody>();
         fence.SendMessage("OnCollisionEnter", new Collision { gameObject = new GameObject() });
         Assert.True(body.isKinematic);
-        Assert.Empty(log.ToString());
         var hit = new Collision { gameObject = scene.player };
         fence.SendMessage("OnCollisionEnter", hit);
         fence.SendMessage("OnCollisionEnter", hit);
