@@ -4,12 +4,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     readonly LevelScene scene;
     Manager_AR manager => scene.manager;
 
-    public JobTests()
+    public GameTests()
     {
         SceneManager.LoadScene("Level");
         Time.timeScale = 1;
